@@ -1,0 +1,7 @@
+namespace QuaviNia.XTime.FileSystem.File.Admin.Dtos;
+
+public class FilesCreateResponseDto
+{
+    public Guid Id { get; set; }
+    public string Title { get; set; }
+}

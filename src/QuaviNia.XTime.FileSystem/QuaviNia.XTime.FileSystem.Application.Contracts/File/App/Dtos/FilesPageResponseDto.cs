@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.FileSystem.File.App.Dtos;
+
+public class FilesPageResponseDto : Admin.Dtos.FilesPageResponseDto
+{
+}

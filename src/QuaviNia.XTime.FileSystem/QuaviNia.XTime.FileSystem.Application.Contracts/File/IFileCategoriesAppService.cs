@@ -1,0 +1,7 @@
+using Volo.Abp.Application.Services;
+
+namespace QuaviNia.XTime.FileSystem.File;
+
+public interface IFileCategoriesAppService : IApplicationService
+{
+}

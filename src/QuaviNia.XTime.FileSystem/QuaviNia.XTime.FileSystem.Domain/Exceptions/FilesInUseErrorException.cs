@@ -1,0 +1,3 @@
+namespace QuaviNia.XTime.FileSystem.Exceptions;
+
+public class FilesInUseErrorException(string name) : Exception(name);

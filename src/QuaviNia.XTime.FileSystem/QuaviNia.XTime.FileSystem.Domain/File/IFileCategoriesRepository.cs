@@ -1,0 +1,7 @@
+using Volo.Abp.Domain.Repositories;
+
+namespace QuaviNia.XTime.FileSystem.File;
+
+public interface IFileCategoriesRepository : IRepository<FileCategories, Guid>
+{
+}

@@ -1,0 +1,5 @@
+namespace QuaviNia.XTime.FileSystem.Localization;
+
+public class FileSystemResource
+{
+}

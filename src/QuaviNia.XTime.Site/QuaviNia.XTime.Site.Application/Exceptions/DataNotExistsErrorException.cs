@@ -1,0 +1,3 @@
+namespace QuaviNia.XTime.Site.Exceptions;
+
+public class DataNotExistsErrorException(string name) : Exception(name);
