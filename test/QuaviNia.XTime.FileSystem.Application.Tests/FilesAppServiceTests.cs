@@ -54,7 +54,7 @@ public class FilesAppServiceTests
         Assert.Empty((await Admin.GetPageAsync(new() { ChannelId = _channelId, CategoryId = none, PageIndex = 1, PageSize = 9 })).Items);
 
         var site = _provider.GetRequiredService<IFilesAppService>();
-        Assert.Equal(3, (await site.GetPageAsync(new() { ChannelId = _channelId, CategoryId = none, PageIndex = 1, PageSize = 9 })).TotalCount);
+        Assert.Empty((await site.GetPageAsync(new() { ChannelId = _channelId, CategoryId = none, PageIndex = 1, PageSize = 9 })).Items);
         Assert.Equal(2, (await site.GetPageAsync(new() { ChannelId = _channelId, CategoryId = a, PageIndex = 1, PageSize = 9 })).TotalCount);
     }
 }

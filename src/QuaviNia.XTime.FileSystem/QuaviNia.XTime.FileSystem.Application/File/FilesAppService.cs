@@ -35,8 +35,7 @@ public class FilesAppService : FileSystemAppService,IFilesAppService
             var categoryArticleIds = fileCategoriesQueryable.Where
             (x => x.CategoryId.Equals(input.CategoryId)).Select(x => x.FileId)
                 .ToList();
-            if (categoryArticleIds.Any())
-                query = query.Where(x => categoryArticleIds.Contains(x.Id));
+            query = query.Where(x => categoryArticleIds.Contains(x.Id));
         }
         query = query.WhereIf(!string.IsNullOrEmpty(input.Keyword),
                 x => x.Title.Contains(input.Keyword.Trim()));
