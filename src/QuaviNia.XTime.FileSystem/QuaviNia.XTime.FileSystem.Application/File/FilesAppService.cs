@@ -32,10 +32,10 @@ public class FilesAppService : FileSystemAppService,IFilesAppService
         if (input.CategoryId != null && input.CategoryId != Guid.Empty)
         {
             var fileCategoriesQueryable = await _fileCategoriesRepository.GetQueryableAsync().ConfigureAwait(false);
-            var categoryArticleIds = fileCategoriesQueryable.Where
+            var categoryFileIds = fileCategoriesQueryable.Where
             (x => x.CategoryId.Equals(input.CategoryId)).Select(x => x.FileId)
                 .ToList();
-            query = query.Where(x => categoryArticleIds.Contains(x.Id));
+            query = query.Where(x => categoryFileIds.Contains(x.Id));
         }
         query = query.WhereIf(!string.IsNullOrEmpty(input.Keyword),
                 x => x.Title.Contains(input.Keyword.Trim()));
