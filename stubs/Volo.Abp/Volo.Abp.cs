@@ -116,10 +116,6 @@ namespace Volo.Abp.Application.Dtos
 {
     public class PagedResultDto<T>(long totalCount, IReadOnlyList<T> items)
     {
-        public PagedResultDto() : this(0, [])
-        {
-        }
-
         public long TotalCount { get; set; } = totalCount;
         public IReadOnlyList<T> Items { get; set; } = items;
     }

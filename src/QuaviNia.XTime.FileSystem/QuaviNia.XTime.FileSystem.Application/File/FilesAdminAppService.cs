@@ -99,7 +99,6 @@ public class FilesAdminAppService : FileSystemAppService,IFilesAdminAppService
 
     public virtual async Task<PagedResultDto<FilesPageResponseDto>> GetPageAsync(FilesPageRequestDto input)
     {
-        PagedResultDto<FilesPageResponseDto> response = new PagedResultDto<FilesPageResponseDto>();
         PagedAndSortedResultRequestDto requestDto = new PagedAndSortedResultRequestDto
         {
             MaxResultCount = input.PageSize,
@@ -126,9 +125,7 @@ public class FilesAdminAppService : FileSystemAppService,IFilesAdminAppService
         var count = query.Count();
         var list = query.PageBy(requestDto).ToList();
         var dtos = ObjectMapper.Map<List<Files>, List<FilesPageResponseDto>>(list);
-        response = new PagedResultDto<FilesPageResponseDto>(count, dtos);
-
-        return response;
+        return new PagedResultDto<FilesPageResponseDto>(count, dtos);
     }
 
 

@@ -20,7 +20,6 @@ public class FilesAppService : FileSystemAppService,IFilesAppService
     
     public virtual async Task<PagedResultDto<FilesPageResponseDto>> GetPageAsync(FilesPageRequestDto input)
     {
-        PagedResultDto<FilesPageResponseDto> response = new PagedResultDto<FilesPageResponseDto>();
         PagedAndSortedResultRequestDto requestDto = new PagedAndSortedResultRequestDto
         {
             MaxResultCount = input.PageSize,
@@ -44,9 +43,7 @@ public class FilesAppService : FileSystemAppService,IFilesAppService
         var count = query.Count();
         var list = query.PageBy(requestDto).ToList();
         var dtos = ObjectMapper.Map<List<Files>, List<FilesPageResponseDto>>(list);
-        response = new PagedResultDto<FilesPageResponseDto>(count, dtos);
-
-        return response;
+        return new PagedResultDto<FilesPageResponseDto>(count, dtos);
     }
     
     
